@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SQLite; //the library that allows for normal sqlite functions
 using System.Speech.Synthesis;
-using System.Speech.Recognition;
 using System.Reflection;
 
 namespace Chatbot

@@ -1,0 +1,14 @@
+// Stand-in for the speech device: System.Speech works on Windows only. Speak writes the text
+// to standard error, so a run shows what would have been spoken.
+using System;
+
+namespace System.Speech.Synthesis
+{
+    public class SpeechSynthesizer
+    {
+        public void Speak(string textToSpeak)
+        {
+            Console.Error.WriteLine(textToSpeak);
+        }
+    }
+}
