@@ -689,7 +689,7 @@ namespace Chatbot
         /// Each speechTree opens and closes this connection around every call. The file path is
         /// relative to the working directory.
         /// </summary>
-        SQLiteConnection myConn = new SQLiteConnection("Data Source=Phrases.db");
+        SQLiteConnection myConn = new SQLiteConnection("Data Source=Phrases.db;Pooling=True");
         public speechTree()
         {
             try
@@ -751,6 +751,7 @@ namespace Chatbot
                     SQLiteCommand cmd = new SQLiteCommand("SELECT * FROM keywords WHERE keyword=@keyword", myConn);
                     cmd.Parameters.AddWithValue("@keyword", q);
                     SQLiteDataReader read = cmd.ExecuteReader();
+                    read.Read();
                     _return = true;//database checks out so return true for a sucsessful add
                     //equivalent to multiple select * calls and checking if each one is null.
                     if (read["response1"] == DBNull.Value)
@@ -821,6 +822,7 @@ namespace Chatbot
                     SQLiteCommand cmd = new SQLiteCommand("SELECT * FROM keywords WHERE keyword=@keyword", myConn);
                     cmd.Parameters.AddWithValue("@keyword", q);
                     SQLiteDataReader read = cmd.ExecuteReader();
+                    read.Read();
                     if (read["response1"] != DBNull.Value)
                     {
                         resp[count] = (string)read["response1"];
