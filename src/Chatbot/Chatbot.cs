@@ -655,7 +655,7 @@ namespace Chatbot
             mail.Subject = "Chat log";
             mail.Body = message;
 
-            SmtpClient smtpClient = new SmtpClient("smtp.mail.yahoo.com", 587);
+            SmtpClient smtpClient = new SmtpClient(Properties.Settings.Default.SmtpHost, Properties.Settings.Default.SmtpPort);
             //sender address, password
             smtpClient.Credentials = new NetworkCredential("chatlog@mail.example", "YOUR_SMTP_PASSWORD");
 
