@@ -1,15 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
+using netDumbster.smtp;
 using Xunit;
 
 namespace Chatbot.Tests
 {
-    // Every talk ends by mailing its log to the SMTP server of the settings, so talks run one at a time.
-    [CollectionDefinition("Chatbot", DisableParallelization = true)]
-    public class ChatbotCollection { }
-
-    [Collection("Chatbot")]
+    // Every talk ends by mailing its log to the SMTP server of the settings: in one class, they run one at a time.
     public class ChatbotTests
     {
         static readonly string[] Greetings = { "HELLO. NICE TO MEET YOU.", "HOWDY! THANKS FOR COMING TO CHAT WITH ME!", "HELLO! HOW ARE YOU TODAY?", "HOW'S IT GOING?", "HEY! SO, HOW ABOUT THIS WEATHER?" };
@@ -97,6 +96,26 @@ namespace Chatbot.Tests
         {
             foreach (string quit in new[] { "QUIT", "bye.", "GoodBye", "exit!", "good, bye" })
                 Assert.Equal("IT WAS A PLEASURE TO MEET YOU. GOODBYE", Talk(quit).Last());
+        }
+
+        [Fact]
+        public void Mails_the_chat_log_to_the_server_of_the_settings_when_the_user_quits()
+        {
+            using var server = Configuration.Configure().WithAddress(IPAddress.Loopback).WithPort(2525).Build();
+
+            Talk("zebra", "yes", "zebra", "yes", "stripes", "yes", "no", "flurb", "no", "bye");
+
+            var mail = Assert.Single(server.ReceivedEmail);
+            string body = mail.MessageParts[0].BodyData.Replace("\r\n", "\n");
+            string version = AssemblyName.GetAssemblyName(Path.Combine(Run.Output("Chatbot"), "Chatbot.dll")).Version.ToString();
+            Assert.Equal("chatlog@mail.example", mail.FromAddress.Address);
+            Assert.Equal("recipient@mail.example", Assert.Single(mail.ToAddresses).Address);
+            Assert.Equal("Chat log", mail.Subject);
+            Assert.Contains("USER:  FLURB \nNOT UNDERSTOOD -  FLURB \n", body);
+            Assert.Contains("\n ADDED INFORMATION: \nZEBRA Response(s): STRIPES \n", body);
+            Assert.Contains("\n NOT UNDERSTOOD: \n ZEBRA  FLURB \n", body);
+            Assert.Contains("COMPUTER: IT WAS A PLEASURE TO MEET YOU. GOODBYE\n", body);
+            Assert.EndsWith("\nBUILD: " + version, body.TrimEnd());
         }
     }
 }
