@@ -20,7 +20,7 @@ namespace Chatbot.Tests
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
             };
-            using var process = System.Diagnostics.Process.Start(start);
+            using var process = Process.Start(start);
             process.StandardInput.Write(input);
             process.StandardInput.Close();
             var err = process.StandardError.ReadToEndAsync();
