@@ -20,7 +20,8 @@ namespace ChatBot
                     {
                         Console.WriteLine("En iyisi tesbih çek");
                         Console.WriteLine("Peki İyi misin Kötü mü?");
-                        if(Console.ReadLine() == "iyi")
+                        string mood = Console.ReadLine();
+                        if(mood == "iyi")
                         {
                             Console.WriteLine("Bugün arkadaş edindin mi?");
                             if(Console.ReadLine() == "evet")
@@ -41,14 +42,13 @@ namespace ChatBot
                                     Console.Write("Çikmak için herhangi bir tuşa iki kere basin");
                                 }
                             }
-                        }else
+                        }else if(mood != "canım sıkıldı")
                         {
                             Console.WriteLine("Eğer olan olaylar yüzünden canin sikildiysa uygulamayi yeniden başlatip iyi misin sorusuna canım sıkıldı cevabini verebilirsiniz");
                             Console.Write("Çikmak için herhangi bir tuşa iki kere basin");
                         }
-                        // This read runs after both branches of the mood question, so within the
-                        // "evet" path one more line is always read before the final key wait.
-                        if(Console.ReadLine() == "canım sıkıldı")
+                        // The mood answer "canım sıkıldı" gets its own reply in place of the one above.
+                        if(mood == "canım sıkıldı")
                         {
                             Console.WriteLine("Eğer olan olaylar yüzünden kendini kötü hissettiysen uygulamayı yeniden başlatip iyi misin sorusuna kötü cevabini verebilirsin");
                             Console.Write("Çikmak için herhangi bir tuşa iki kere basin");

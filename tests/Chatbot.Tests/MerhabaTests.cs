@@ -11,7 +11,8 @@ namespace Chatbot.Tests
         [InlineData("merhaba\nevet\niyi\nevet\n", "Bugün arkadaş edindin mi?\nNe Mutlu Sana\n")]
         [InlineData("merhaba\nevet\niyi\nhayır\nevet\n", "Peki bir arkadaşınla küstün mü?\nBen Çözüm Bulmak İçin Burdayim Madem Küstünüz Hadi Git Özür Dile")]
         [InlineData("merhaba\nevet\niyi\nhayır\nhayır\n", "Peki bir arkadaşınla küstün mü?\nMadem Kimseyle Küsmedin Ne Bekliyorsun? Varsa Bir Arkadaşinla Konuş")]
-        [InlineData("merhaba\nevet\nkötü\ncanım sıkıldı\n", "basinEğer olan olaylar yüzünden kendini kötü hissettiysen uygulamayı yeniden başlatip iyi misin sorusuna kötü cevabini verebilirsin\n")]
+        [InlineData("merhaba\nevet\nkötü\ncanım sıkıldı\n", "Peki İyi misin Kötü mü?\nEğer olan olaylar yüzünden canin sikildiysa")]
+        [InlineData("merhaba\nevet\ncanım sıkıldı\n", "Peki İyi misin Kötü mü?\nEğer olan olaylar yüzünden kendini kötü hissettiysen")]
         [InlineData("merhaba\nhayır\n", "Merhaba Caniniz mi sikildi?\nBenim amacim can sikintisini gidermek sikilmadiysan bay bay\nÇikmak için herhangi bir tuşa basin")]
         public void Answers_each_branch_of_the_dialogue(string input, string expected)
         {
@@ -19,6 +20,8 @@ namespace Chatbot.Tests
 
             Assert.StartsWith(Opening, output);
             Assert.Contains(expected, output);
+            // The dialogue ends at its one closing prompt: no line after it is read as an answer.
+            Assert.Single(output.Split('\n'), line => line.StartsWith("Çikmak"));
         }
 
         [Fact]
