@@ -725,6 +725,7 @@ namespace Chatbot
             }
             catch
             {
+                myConn.Close();
                 return false;
             }
 
@@ -794,6 +795,7 @@ namespace Chatbot
             }//end of the try
             catch
             {
+                myConn.Close();
                 _return = false;
             }
 
