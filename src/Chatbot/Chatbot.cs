@@ -127,7 +127,7 @@ namespace Chatbot
             List<string> PossibleResponses = findResponsesList("||!UNDERSTAND||");//look up responses for not in db
             string response = shuffle(ref PossibleResponses);
 
-            SpeechSynthesizer speaking = new SpeechSynthesizer();
+            using SpeechSynthesizer speaking = new SpeechSynthesizer();
             speechTree database = new speechTree();
 
             string keyword = "";

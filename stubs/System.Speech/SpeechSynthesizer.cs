@@ -4,11 +4,16 @@ using System;
 
 namespace System.Speech.Synthesis
 {
-    public class SpeechSynthesizer
+    public class SpeechSynthesizer : IDisposable
     {
         public void Speak(string textToSpeak)
         {
             Console.Error.WriteLine(textToSpeak);
+        }
+
+        // No device is held, so there is nothing to release.
+        public void Dispose()
+        {
         }
     }
 }
