@@ -134,8 +134,8 @@ namespace Chatbot
             string[] yesList = new string[] { "yes", "y", "ya", "sure", "ok" };
             string[] noList = new string[] { "no", "n", "nah", "na", "naw", "nope", "never" };
 
-            bool learnMore = true;
-            bool flag = false;
+            bool keywordDone = true;
+            bool addingResponses = false;
             string newResponse;
             //asking if they want to teach
 
@@ -147,15 +147,15 @@ namespace Chatbot
             message += "USER: " + answer + "\n";
             //if they do
             if (yesList.Contains(answer.ToLower()))
-                learnMore = false;
+                keywordDone = false;
             else
                 response = "YOU MUST NOT WANT TO TEACH ME ANYTHING! THEN " + response;
 
 
-            while (!learnMore)
+            while (!keywordDone)
             {
                 // This preset reply is what gets returned if the keyword insert fails, because
-                // flag stays false and the response loop is skipped.
+                // addingResponses stays false and the response loop is skipped.
                 response = "SOMETHING FAILED. ABORTING";
 
                 Console.WriteLine("COMPUTER: PLEASE TELL ME THE KEY IDEA THAT YOU WANT TO TEACH ME.");
@@ -177,18 +177,18 @@ namespace Chatbot
                 if (yesList.Contains(answer.ToLower()))
                 {
                     // Leaving the loop does not depend on success. A failed insert still ends the
-                    // keyword step, with flag false.
-                    flag = database.addQuestion(keyword);
-                    if (flag)
+                    // keyword step, with addingResponses false.
+                    addingResponses = database.addQuestion(keyword);
+                    if (addingResponses)
                     {
                         updates += (keyword + " Response(s): ");
                     }
                     else
                         Console.WriteLine("SOMETHING FAILED. UNABLE TO ENTER KEYWORD. IF YOU ARE USING ', TRY NOT TO AS THAT MESSES WITH SQL QUERIES. ABORTING");
 
-                    // The "no" and unclear branches leave learnMore false, so the user is asked
+                    // The "no" and unclear branches leave keywordDone false, so the user is asked
                     // for the keyword again from the top.
-                    learnMore = true;
+                    keywordDone = true;
 
                 }
                 else if (noList.Contains(answer.ToLower()))
@@ -212,7 +212,7 @@ namespace Chatbot
             // Runs only after the keyword row was inserted. It ends only when the user gives
             // something other than yes to "another way"; a "no" to the confirmation prompt re-asks
             // for the response.
-            while (flag)//adding responses
+            while (addingResponses)//adding responses
             {
                 Console.WriteLine("COMPUTER: TELL ME MORE ABOUT THIS KEYWORD. HOW WOULD I RESPOND TO IT?");
                 message += "COMPUTER: TELL ME MORE ABOUT THIS KEYWORD. HOW WOULD I RESPOND TO IT?\n";
@@ -264,7 +264,7 @@ namespace Chatbot
                     }
                     else
                     {
-                        flag = false;
+                        addingResponses = false;
                         updates += "\n";
                         response = "THANK YOU FOR TEACHING ME. I HAVE BEEN LEARNED.";
                         speaking.Speak("THANK YOU FOR TEACHING ME. I HAVE BEEN LEARNED.");
