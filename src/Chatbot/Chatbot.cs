@@ -487,14 +487,14 @@ namespace Chatbot
         /// transposes text from user with trading mispelled text for something computer understands. uses LL(1)
         /// </summary>
         /// <param name="input">The user input</param>
-        /// <param name="k">the database itself</param>
+        /// <param name="database">the database itself</param>
         /// <returns>a modified user input, or null if there were no transpositions </returns>      
-        private static string transposition(string input, speechTree k)
+        private static string transposition(string input, speechTree database)
         {
             bool transposed = false;
             //checks if any of the words from the first list are wwithinn the the current string input.
             //yep, its LL(1). Will pick up on a single token.
-            string[] transposeWords = k.getTransposeList(1);
+            string[] transposeWords = database.getTransposeList(1);
             foreach (string word in transposeWords)
             {
                 // The first pass matches whole words only, through the space padding. Note the
@@ -502,7 +502,7 @@ namespace Chatbot
                 // carries its own spaces.
                 if (input.Contains(" " + word + " "))
                 {
-                    input = input.Replace(" " + word + " ", k.getOtherWord(1, word));
+                    input = input.Replace(" " + word + " ", database.getOtherWord(1, word));
                     transposed = true;
                 }
 
@@ -514,12 +514,12 @@ namespace Chatbot
             // inside words.
             if (!transposed)//prevents it from transposing bad things like you to me, then me to you. causing an inputted *.
             {
-                transposeWords = k.getTransposeList(2);
+                transposeWords = database.getTransposeList(2);
                 foreach (string word in transposeWords)
                 {
                     if (input.Contains(word))
                     {
-                        input = input.Replace(word, k.getOtherWord(2, word));
+                        input = input.Replace(word, database.getOtherWord(2, word));
                         transposed = true;
                     }
 
