@@ -954,8 +954,8 @@ namespace Chatbot
                 {
                     // The column is built from i, so i must be 1 or 2. Any other value throws when
                     // the column is read, and the rethrow passes that to the caller.
-                    string keyword = (string)read["word" + i];
-                    entries.Add(keyword);
+                    string word = (string)read["word" + i];
+                    entries.Add(word);
                 }
 
                 myConn.Close();
