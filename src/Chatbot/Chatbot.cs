@@ -379,7 +379,7 @@ namespace Chatbot
             speechTree database = new speechTree();
             string[] KeywordList = database.getKeywords();
 
-            List<string> Answers = new List<string>();
+            List<string> MatchedKeywords = new List<string>();
 
 
 
@@ -413,12 +413,12 @@ namespace Chatbot
                         if (temp.Length > keyword.Length)//longer keyword was found.
                         {
                             keyword = temp;
-                            Answers.Clear();
-                            Answers.Add(s);
+                            MatchedKeywords.Clear();
+                            MatchedKeywords.Add(s);
                         }
                         else if (temp.Length == keyword.Length)//if its the same length, then maybe its the psoition we should use.
                         {
-                            Answers.Add(s);
+                            MatchedKeywords.Add(s);
                         }
 
 
@@ -429,9 +429,9 @@ namespace Chatbot
 
             //takes a random keyword from possibilites in the case of duplicate keywords,
             //finds the coresponging responses and adds them to the list of responses.
-            if (Answers.Count > 0)
+            if (MatchedKeywords.Count > 0)
             {
-                string responseKeyword = shuffle(ref Answers);
+                string responseKeyword = shuffle(ref MatchedKeywords);
 
                 // getResponses can return null on a database failure, and responses.Count() would
                 // then throw.
@@ -469,7 +469,7 @@ namespace Chatbot
                 }//end of responses for
 
                 PossibleResponses = responses.ToList();//puts all responses in a list.
-            }//end fo the answers.Count>0 
+            }//end fo the MatchedKeywords.Count>0 
 
 
 
